@@ -146,7 +146,7 @@ namespace EvnoMex
 
 
         }
-        public void Copy(DFS2_2012r source)
+        public void Copy(DFS2_2016r source)
         {
             FileName = source.FileName;
             FilePath = source.FilePath;
@@ -225,6 +225,49 @@ namespace EvnoMex
             return Out;
         }
 
+        // Open the file and read its header; the file stays open for ReadMatrix unless okClose
+        public void ReadHeader(bool okClose)
+        {
+            OkHeader = false;
+            try
+            {
+                Dfs0File = DfsFileFactory.DfsGenericOpen(Path.Combine(FilePath, FileName));
+                IDfsFileInfo fileInfo = Dfs0File.FileInfo;
+                dataType = fileInfo.DataType;
+                NoDataValue = fileInfo.DeleteValueFloat;
+
+                DfsTemporalAxis timeAxis = fileInfo.TimeAxis;
+                TType = timeAxis.TimeAxisType;
+                TUnit = timeAxis.TimeUnit;
+                T0 = timeAxis.StartTimeOffset;
+                dT = timeAxis.TimeStep;
+                nT = timeAxis.NumberOfTimeSteps;
+                double factor = eumUtil.ConvertToBase(TUnit, 1);
+                bool okEquidistant = (TType == TimeAxisType.CalendarEquidistant) || (TType == TimeAxisType.TimeEquidistant);
+                T = new DateTime[nT];
+                for (int i = 0; i < nT; i++)
+                    T[i] = timeAxis.StartDateTime.AddSeconds((okEquidistant ? i * dT : Dfs0File.ReadItemTimeStep(1, i).Time) * factor);
+
+                nI = Dfs0File.ItemInfo.Length;
+                NameI = new string[nI];
+                QuantityI = new eumQuantity[nI];
+                DataValueTypeI = new DataValueType[nI];
+                ListI = new string[nI];
+                for (int j = 0; j < nI; j++)
+                {
+                    NameI[j] = Dfs0File.ItemInfo[j].Name;
+                    QuantityI[j] = Dfs0File.ItemInfo[j].Quantity;
+                    DataValueTypeI[j] = Dfs0File.ItemInfo[j].ValueType;
+                    ListI[j] = NameI[j] + " (" + QuantityI[j].ItemDescription + ", " + QuantityI[j].UnitAbbreviation + ")";
+                }
+                OkHeader = true;
+                if (okClose) Close();
+            }
+            catch
+            {
+                OkHeader = false;
+            }
+        }
         public void ReadValue()
         {
             IDfsItemData itemData = Dfs0File.ReadItemTimeStep(kI + 1, kT);
