@@ -501,7 +501,7 @@ namespace EvnoMex
             if (!DFS0.OkValues) return false;
 
             DFS0_2012r DFSda = new DFS0_2012r();
-            DFSda.FileName = sFda; DFSda.FilePath = sP; DFSda.T0 = DFS0.T0; DFSda.dT = DFS0.dT; DFSda.T = DFS0.T;
+            DFSda.FileName = sFda; DFSda.FilePath = sP; DFSda.T0 = DFS0.T0; DFSda.dT = 86400 / eumUtil.ConvertToBase(DFS0.TUnit, 1); DFSda.T = DFS0.T;
             DFSda.TType = DFS0.TType; DFSda.TUnit = DFS0.TUnit; DFSda.NoDataValue = DFS0.NoDataValue; DFSda.nI = DFS0.nI;
             DFSda.NameI = DFS0.NameI; DFSda.QuantityI = DFS0.QuantityI; DFSda.DataValueTypeI = DFS0.DataValueTypeI; DFSda.ListI = DFS0.ListI;
             DFSda.OkHeader = true;

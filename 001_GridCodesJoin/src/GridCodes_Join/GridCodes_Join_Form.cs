@@ -143,7 +143,7 @@ namespace EvnoMex
             else
             {
                 _logfile.WriteLine("Canceled. Input dfs2 file not read.");
-                _dfs2FileIn.OkHeader = _dfs2FileIn.FileName != null &&_dfs2FileIn.FileName.Equals(textBox_NameIn.Text, StringComparison.OrdinalIgnoreCase) &&
+                _dfs2FileIn.OkHeader = !string.IsNullOrEmpty(_dfs2FileIn.FileName) &&_dfs2FileIn.FileName.Equals(textBox_NameIn.Text, StringComparison.OrdinalIgnoreCase) &&
                     _dfs2FileIn.FilePath != null && _dfs2FileIn.FilePath.Equals(comboBox_PathIn.Items[comboBox_PathIn.SelectedIndex].ToString(), StringComparison.OrdinalIgnoreCase);
                 if (!_dfs2FileIn.OkHeader) toolStripStatusLabel1.Text = "Input dfs2 file not read.";
                 else toolStripStatusLabel1.Text = "";
