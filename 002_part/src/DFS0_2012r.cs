@@ -469,7 +469,7 @@ namespace EvnoMex
                         if (Calendar)
                             Dfs0File.WriteItemTimeStepNext(0, WriteDataD);
                         else
-                            Dfs0File.WriteItemTimeStepNext((T[i].Subtract(T[0])).TotalSeconds, WriteDataD);
+                            Dfs0File.WriteItemTimeStepNext((T[i].Subtract(T[0])).TotalSeconds / eumUtil.ConvertToBase(TUnit, 1), WriteDataD);
                     }
             }
             else // Float Variables
@@ -487,7 +487,7 @@ namespace EvnoMex
                         if (Calendar)
                             Dfs0File.WriteItemTimeStepNext(0, WriteDataF);
                         else
-                            Dfs0File.WriteItemTimeStepNext((T[i].Subtract(T[0])).TotalSeconds, WriteDataF);
+                            Dfs0File.WriteItemTimeStepNext((T[i].Subtract(T[0])).TotalSeconds / eumUtil.ConvertToBase(TUnit, 1), WriteDataF);
                     }
             }
         }
@@ -496,8 +496,9 @@ namespace EvnoMex
             bool okCodeVerified, int nIMaxFree, int nTMaxFree)
         {
             DFS0_2012r DFS0 = new DFS0_2012r(sP, sF, false);
-            if (!DFS0.OkHeader) return false;
+            if (!DFS0.OkHeader) { DFS0.Close(); return false; }
             DFS0.ReadMatrix();
+            DFS0.Close();
             if (!DFS0.OkValues) return false;
 
             DFS0_2012r DFSda = new DFS0_2012r();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DHI.Generic.MikeZero;
+using DHI.Generic.MikeZero.DFS;
 using EvnoMex;
 using Xunit;
 
@@ -106,14 +107,23 @@ public class ToolboxTests
     public void CreateDailyAve_MeansOfEachDayWithoutDeleteValues()
     {
         string folder = Make.Folder();
-        Make.Series(folder, "series.dfs0");
-        Assert.True(DFS0_2012r.CreateDailyAve(folder, "series.dfs0", "daily.dfs0", true, 10, 10));
+        DFS0_2012r series = Make.Series(folder, "series.dfs0");
+        // The same series on a non-equidistant axis in hours
+        series.FileName = "hours.dfs0"; series.TType = TimeAxisType.CalendarNonEquidistant; series.TUnit = eumUnit.eumUhour;
+        Assert.True(series.CreateEmptyFile("Hours", "Tests", 1, true));
+        series.WriteMatrix(true, 10, 10);
+        series.Close();
+        foreach (string fileName in new[] { "series.dfs0", "hours.dfs0" })
+        {
+            Assert.True(DFS0_2012r.CreateDailyAve(folder, fileName, "daily.dfs0", true, 10, 10));
+            File.Open(Path.Combine(folder, fileName), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close(); // the source is closed
 
-        DFS0_2012r daily = new DFS0_2012r(folder, "daily.dfs0", false);
-        daily.ReadMatrix();
-        Assert.Equal(new[] { new DateTime(2020, 1, 1), new DateTime(2020, 1, 2) }, daily.T);
-        Assert.Equal(new float[,] { { 2, 5 }, { 1.5f, 4 } }, daily.Values);
-        daily.Close();
+            DFS0_2012r daily = new DFS0_2012r(folder, "daily.dfs0", false);
+            daily.ReadMatrix();
+            Assert.Equal(new[] { new DateTime(2020, 1, 1), new DateTime(2020, 1, 2) }, daily.T);
+            Assert.Equal(new float[,] { { 2, 5 }, { 1.5f, 4 } }, daily.Values);
+            daily.Close();
+        }
     }
 
     [Fact]
