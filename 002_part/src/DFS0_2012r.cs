@@ -531,7 +531,7 @@ namespace EvnoMex
                     else
                     {
                         while ((kT < nT - 1) && (T[kT + 1] < T0[j])) kT++;
-                        if ((Values[i,kT] == NoDataValue) || (Values[i,kT+1] == NoDataValue))
+                        if ((Values[i,kT] == NoDataValue) || (Values[i,Math.Min(kT+1, nT-1)] == NoDataValue))
                             Out[i, j] = NoDataValue;
                         else
                         {

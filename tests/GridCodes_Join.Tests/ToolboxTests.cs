@@ -136,6 +136,8 @@ public class ToolboxTests
         DateTime[] T = { new DateTime(2020, 1, 1, 6, 0, 0), new DateTime(2020, 1, 2, 3, 0, 0), new DateTime(2020, 1, 3) };
         float D = Make.D;
         Assert.Equal(new float[,] { { D, 4.5f, D }, { 1.5f, 3.5f, D } }, dfs0.TResample(T));
+        dfs0.nT = 1; dfs0.Values = new float[,] { { 2 }, { 1 } }; // a series of one time step
+        Assert.Equal(new float[,] { { 2 }, { 1 } }, dfs0.TResample(new[] { dfs0.T[0] }));
         dfs0.Close();
     }
 
