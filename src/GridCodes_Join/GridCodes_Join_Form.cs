@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DHI.Generic.MikeZero;
 using DHI.Generic.MikeZero.EUM;
 using DHI.Generic.MikeZero.DFS;
-using dfs123 = DHI.Generic.MikeZero.DFS.dfs123;
 
 namespace EvnoMex
 {
@@ -66,7 +65,7 @@ namespace EvnoMex
             string[] pathList = _pathList.updatePathList(filePath);
             if (pathList.Length > 0)
             {
-                comboBox_PathIn.Items.AddRange(_pathList.updatePathList(filePath));
+                comboBox_PathIn.Items.AddRange(pathList);
                 if (_pathList.maxWidth > 0) comboBox_PathIn.DropDownWidth = _pathList.maxWidth;
                 comboBox_PathIn.SelectedIndex = 0;
             }
@@ -265,7 +264,7 @@ namespace EvnoMex
                     toolStripProgressBar1.Value = k + 1;
                 }
 
-                ((dfs123.Dfs123File)_dfs2FileOut.Dfs2File).Close();
+                _dfs2FileOut.Dfs2File.Close();
                 _logfile.WriteLine("Successful attempt to create file " + _dfs2FileOut.FileName);
                 toolStripStatusLabel1.Text = "File created.";
 
@@ -449,7 +448,7 @@ namespace EvnoMex
         private void CloseAll()
         {
             _logfile.Close(false);
-            try { ((dfs123.Dfs123File)_dfs2FileIn.Dfs2File).Close(); }
+            try { _dfs2FileIn.Dfs2File.Close(); }
             catch { }
         }
 
