@@ -289,20 +289,20 @@ namespace EvnoMex
                         IDfsItemData itemData = Dfs0File.ReadItemTimeStepNext();
                         if (n == 0 && m == 0)
                         {
-                            Type tt = itemData.Data.GetType().GetElementType();
-                            if (tt == typeof(double))
+                            Type elementType = itemData.Data.GetType().GetElementType();
+                            if (elementType == typeof(double))
                             {
                                 OkDouble = true;
                                 Out = "Dfs0 data of type = double." + Environment.NewLine;
                             }
-                            else if (tt == typeof(float))
+                            else if (elementType == typeof(float))
                             { 
                                 OkDouble = false;
                                 Out = "Dfs0 data of type = float." + Environment.NewLine;
                             }
                             else
                             { 
-                                Out = "Dfs0 data of type = " + tt + " is not recognized"; 
+                                Out = "Dfs0 data of type = " + elementType + " is not recognized"; 
                                 okFindType = false;
                             }
                         }
@@ -319,7 +319,7 @@ namespace EvnoMex
             float[] Out = Math1D.Uniform(nT, NoDataValue);
             if (kI < nI)
             {
-                float factor = okConvertToBase ? (float)eumUtil.ConvertToBase((eumUnit)QuantityI[kI].Unit, 1) : (float)1;
+                float factor = okConvertToBase ? (float)eumUtil.ConvertToBase(QuantityI[kI].Unit, 1) : 1;
                 if (!OkValues) ReadMatrix();
                 for (int i = 0; i < nT; i++)
                 {
@@ -518,26 +518,26 @@ namespace EvnoMex
             return true;
         }
 
-        public float[,] TResample(DateTime[] T0)
+        public float[,] TResample(DateTime[] TOut)
         {
-            int nT0 = T0.Length;
-            float[,] Out = new float[nI, nT0];
+            int nTOut = TOut.Length;
+            float[,] Out = new float[nI, nTOut];
             for (int i = 0; i < nI; i++)
             {
                 kT = 0;
-                for (int j = 0; j < nT0; j++)
+                for (int j = 0; j < nTOut; j++)
                 {
-                    if ((T0[j] < T[0]) || (T0[j] > T[nT - 1])) Out[i, j] = NoDataValue;
+                    if ((TOut[j] < T[0]) || (TOut[j] > T[nT - 1])) Out[i, j] = NoDataValue;
                     else
                     {
-                        while ((kT < nT - 1) && (T[kT + 1] < T0[j])) kT++;
+                        while ((kT < nT - 1) && (T[kT + 1] < TOut[j])) kT++;
                         if ((Values[i,kT] == NoDataValue) || (Values[i,Math.Min(kT+1, nT-1)] == NoDataValue))
                             Out[i, j] = NoDataValue;
                         else
                         {
-                            if (T0[j] == T[kT]) Out[i, j] = Values[i, kT];
-                            else if (T0[j] == T[kT + 1]) Out[i, j] = Values[i, kT+1];
-                            else Out[i, j] = (float)Math0D.Interpolate(T0[j],
+                            if (TOut[j] == T[kT]) Out[i, j] = Values[i, kT];
+                            else if (TOut[j] == T[kT + 1]) Out[i, j] = Values[i, kT+1];
+                            else Out[i, j] = (float)Math0D.Interpolate(TOut[j],
                                 T[kT], Values[i, kT], T[kT + 1], Values[i, kT + 1]);
                         }
                     }
